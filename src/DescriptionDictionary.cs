@@ -90,13 +90,13 @@ namespace Description_Aggregator {
             // No resolver, so external entities and DTDs in the file are not fetched.
             reader.XmlResolver = null;
             while (reader.Read()) {
-                if (reader.NodeType == System.Xml.XmlNodeType.Element) {
+                while (reader.NodeType == System.Xml.XmlNodeType.Element) {
                     string name = reader.Name.Trim();
                     if (name == "settings") {
-                        continue;
+                        break;
                     }
-                    // This call also advances past the element, so the loop's next Read continues
-                    // after it.
+                    // This call leaves the reader on the node after the element's end tag, so the
+                    // inner loop looks at that node before the outer Read moves on.
                     string value = reader.ReadElementContentAsString().Trim();
                     if (dictionary.ContainsKey(name)) {
                         throw new Exception("RAWCONFIG dictionary already contains header key " + name);
