@@ -5,7 +5,7 @@ using Description_Aggregator.Names;
 using Xunit;
 namespace Description_Aggregator.Tests {
     public class DescriptionDictionaryTests {
-        static string TempFile(string text) {
+        internal static string TempFile(string text) {
             string path = Path.GetTempFileName();
             File.WriteAllText(path, text);
             return path;

@@ -1,15 +1,12 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using Description_Aggregator.Names;
 using Xunit;
 namespace Description_Aggregator.Tests {
     public class HeaderDictionaryTests {
         static HeaderDictionary Load(string text) {
-            string path = Path.GetTempFileName();
-            File.WriteAllText(path, text);
             HeaderDictionary header = new HeaderDictionary();
-            header.LoadFromDatFile(path);
+            header.LoadFromDatFile(DescriptionDictionaryTests.TempFile(text));
             return header;
         }
 
