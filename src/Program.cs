@@ -234,10 +234,18 @@ namespace Description_Aggregator
 
 					string flightNumber;
 					DescriptionDictionary dict = GetDescriptionDict(fileInfo, out flightNumber);
-					// The header is loaded even for files that are skipped later, so a bad header
-					// file can still abort the run through the outer catch.
+					// A header that cannot be read is reported and left out, so one bad file does
+					// not stop the whole run.
 					HeaderDictionary headerDict = new HeaderDictionary();
-					headerDict.LoadFromDatFile(fileInfo.FullName);
+					try
+					{
+						headerDict.LoadFromDatFile(fileInfo.FullName);
+					}
+					catch (Exception ex)
+					{
+						ReportError("Error loading header of file " + fileInfo.Name + ": " + ex.ToString());
+						headerDict = null;
+					}
 					// Files whose name gave no flight number are reported and left out of the
 					// output.
 					if (flightNumber != "")
@@ -290,7 +298,7 @@ namespace Description_Aggregator
 
 					// Quotes are removed because the location is written inside quotes and becomes
 					// part of the file name.
-					string location = ValueOf(DescriptionNames.LocationStrings, flightInfo).Replace("\"", "");
+					string location = ValueOf(DescriptionNames.LocationStrings, flightInfo).Trim().Replace("\"", "");
 					if (location == "")
 					{
 						location = "unknown";
@@ -310,9 +318,8 @@ namespace Description_Aggregator
 				{
 					FlightInformation flightInfo = flightsDictionary[flightNumber];
 
-					// This pass also trims the location; a location with surrounding spaces would
-					// give a different file name than the first pass, and the append then creates
-					// a file without a header row.
+					// Trimmed and unquoted as in the first pass, so the rows go to the file that
+					// holds the header row.
 					string location = ValueOf(DescriptionNames.LocationStrings, flightInfo).Trim().Replace("\"", "");
 					string outputFileName = "description aggregation " + location + ".csv";
 					if (location == "")

@@ -19,6 +19,7 @@ namespace Description_Aggregator.Tests {
         public void RunWritesOneSortedCsvPerLocationAndLogsNamelessFile() {
             string work = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             CopyFolder(Path.Combine(AppContext.BaseDirectory, "sample"), work);
+            File.WriteAllText(Path.Combine(work, "bu1003fle2.dat"), "Boulder flight bu1003\nFlight number = bu1003\nLocation = Boulder\n");
             string program = typeof(DescriptionDictionary).Assembly.Location;
             using (Process run = Process.Start(new ProcessStartInfo("dotnet", "\"" + program + "\"") { WorkingDirectory = work })) {
                 run.WaitForExit();
@@ -26,7 +27,7 @@ namespace Description_Aggregator.Tests {
 
             string[] boulder = File.ReadAllLines(Path.Combine(work, "description aggregation Boulder.csv"));
             string[] header = boulder[0].Split(',').Select(title => title.Trim()).ToArray();
-            Assert.Equal(3, boulder.Length);
+            Assert.Equal(4, boulder.Length);
             string[] first = boulder[1].Split(',');
             string[] second = boulder[2].Split(',');
             Assert.Equal(new[] { "bu1001", "17/05/2010" }, first.Take(2));
@@ -37,10 +38,13 @@ namespace Description_Aggregator.Tests {
             Assert.Equal("X", second[Array.IndexOf(header, "fle2 traw exists")]);
             Assert.Equal("", first[Array.IndexOf(header, "fle2 traw exists")]);
             Assert.EndsWith(" Launched in light wind., Balloon burst at 31 km., ", boulder[2]);
+            Assert.StartsWith("bu1003,", boulder[3]);
 
             Assert.Equal(2, File.ReadAllLines(Path.Combine(work, "description aggregation Hilo.csv")).Length);
             Assert.False(File.Exists(Path.Combine(work, "description aggregation Lauder.csv")));
-            Assert.Contains("empty flight number for file fle2.dat", File.ReadAllText(Path.Combine(work, "aggregatorErrorLog.txt")));
+            string log = File.ReadAllText(Path.Combine(work, "aggregatorErrorLog.txt"));
+            Assert.Contains("empty flight number for file fle2.dat", log);
+            Assert.Contains("Error loading header of file bu1003fle2.dat", log);
         }
     }
 }
