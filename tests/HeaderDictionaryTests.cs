@@ -55,6 +55,7 @@ namespace Description_Aggregator.Tests {
         [Fact]
         public void ContainsHeaderMatchesExactTitlesOfTheType() {
             Assert.True(HeaderNames.ContainsHeader(typeof(RadiosondeHeaderNames), "Traw"));
+            Assert.True(HeaderNames.ContainsHeader(typeof(RadiosondeHeaderNames), "Time"));
             Assert.False(HeaderNames.ContainsHeader(typeof(RadiosondeHeaderNames), "traw"));
             Assert.False(HeaderNames.ContainsHeader(typeof(RadiosondeHeaderNames), "Hygrometer Frostpoint Temperature"));
         }

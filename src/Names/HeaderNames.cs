@@ -27,9 +27,9 @@ namespace Description_Aggregator.Names
 		protected static List<string> BuildTypeHeaderList(Type type)
 		{
 			// Only public fields are collected, so names kept in non-public fields are never
-			// matched.
+			// matched; the base classes' static fields are collected too.
 			List<FieldInfo> fieldInfoList = new List<FieldInfo>();
-			fieldInfoList.AddRange(type.GetFields());
+			fieldInfoList.AddRange(type.GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy));
 
 			List<string> headerList = new List<string>();
 			foreach (FieldInfo info in fieldInfoList)
