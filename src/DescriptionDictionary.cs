@@ -36,7 +36,7 @@ namespace Description_Aggregator {
         /// </summary>
         public void LoadFromDE1File(string descriptionFilename) {
             Char[] EqualsSeparator = new Char[] { '=' };
-            StreamReader reader = new StreamReader(new FileStream(descriptionFilename, FileMode.Open, FileAccess.Read));
+            using StreamReader reader = new StreamReader(new FileStream(descriptionFilename, FileMode.Open, FileAccess.Read));
             reader.ReadLine();
             bool parsingDone = false;
             bool foundAKeyValuePair = false;
@@ -60,7 +60,7 @@ namespace Description_Aggregator {
                 } else if (foundAKeyValuePair) { // notes lines or the header
                     // Notes run until a line holding "Time" or "[Ozone sonde #2]", or the end of
                     // file; the stopping line itself is not stored.
-                    while (!(line.Contains("Time") || line.Contains("[Ozone sonde #2]") || reader.EndOfStream)) {
+                    while (!(line == null || line.Contains("Time") || line.Contains("[Ozone sonde #2]"))) {
                         if (line.Trim().Count() > 0) {
                             Notes.Add(line.Trim());
                         }
@@ -75,7 +75,6 @@ namespace Description_Aggregator {
                     parsingDone = true;
                 }
             }
-            // On this throw the reader is left open, since Close is only reached on success.
             if (dictionary.Count() == 0) {
                 throw new Exception("No description info parsed from file: " + descriptionFilename);
             }
@@ -86,7 +85,7 @@ namespace Description_Aggregator {
         /// repeated name here is an error.
         /// </summary>
         public void LoadFromRAWCONFIGFile(string descriptionFilename) {
-            System.Xml.XmlTextReader reader = new System.Xml.XmlTextReader(new FileStream(descriptionFilename, FileMode.Open, FileAccess.Read));
+            using System.Xml.XmlTextReader reader = new System.Xml.XmlTextReader(new FileStream(descriptionFilename, FileMode.Open, FileAccess.Read));
             // No resolver, so external entities and DTDs in the file are not fetched.
             reader.XmlResolver = null;
             while (reader.Read()) {

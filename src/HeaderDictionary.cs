@@ -58,7 +58,7 @@ namespace Description_Aggregator {
         /// the first duplicate name.
         /// </summary>
         public void LoadFromDatFile(string datFilename) {
-            StreamReader reader = new StreamReader(new FileStream(datFilename, FileMode.Open, FileAccess.Read));
+            using StreamReader reader = new StreamReader(new FileStream(datFilename, FileMode.Open, FileAccess.Read));
             char[] equalsSeparator = new char[] { '=' };
             char[] commaSeparator = new char[] { ',' };
             string[] headerTokenSeparators = new string[] { "  ", " Rel", "r TFp" };
@@ -224,8 +224,8 @@ namespace Description_Aggregator {
             return headerFieldUnits[index];
         }
         /// <summary>
-        /// The duplicate check runs after normalization, so renaming a field to an alias of its own
-        /// current name is rejected.
+        /// The duplicate check runs after normalization and skips the field itself, so its unit can
+        /// be changed under its current name or an alias of it.
         /// </summary>
         public void SetHeaderField(int index, string newFieldName, string newFieldUnit) {
             if (index < 0 || index >= headerFieldNames.Count) {
@@ -234,7 +234,7 @@ namespace Description_Aggregator {
             if (nameNormalizationDictonary.ContainsKey(newFieldName)) {
                 newFieldName = nameNormalizationDictonary[newFieldName];
             }
-            if (dictionary.ContainsKey(newFieldName)) {
+            if (dictionary.ContainsKey(newFieldName) && dictionary[newFieldName] != index) {
                 throw new Exception("New header field name already exists");
             }
             string oldFieldName = headerFieldNames[index];
