@@ -313,7 +313,7 @@ namespace Description_Aggregator
 
 				Console.WriteLine("Outputting data");
 
-				char[] slashArray = { '-' };
+				char[] dashArray = { '-' };
 				foreach (string flightNumber in sortedFlightNumbers)
 				{
 					FlightInformation flightInfo = flightsDictionary[flightNumber];
@@ -337,7 +337,7 @@ namespace Description_Aggregator
 					{
 						// A date such as "2010-05-17" becomes "17/05/2010"; any other shape leaves
 						// the date column empty.
-						string[] dateArray = dateValue.Split(slashArray);
+						string[] dateArray = dateValue.Split(dashArray);
 						if (dateArray.Length == 3)
 						{
 							dateReformattedValue = dateArray[2] + "/" + dateArray[1] + "/" + dateArray[0];
