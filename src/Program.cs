@@ -475,7 +475,7 @@ namespace Description_Aggregator
 			}
 			else
 			{
-				return string.Format("{0}", headerDict.HeaderFieldExists(names) ? "X" : "");
+				return headerDict.HeaderFieldExists(names) ? "X" : "";
 			}
 		}
 	}
