@@ -45,8 +45,7 @@ namespace Description_Aggregator {
                 while (dictionary.ContainsKey(key)) {
                     key = fieldName + (++duplicateKeyCounter).ToString();
                 }
-                fieldName = key;
-                headerFieldNames[i] = fieldName;
+                headerFieldNames[i] = key;
                 dictionary.Add(key, i);
             }
         }
